@@ -1,0 +1,11 @@
+using System;
+
+/// <summary>
+/// Control schemes available for driving the car.
+/// </summary>
+[Serializable]
+public enum carTypeControl {
+	iOS,
+	Android,
+	Axis,
+}

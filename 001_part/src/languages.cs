@@ -1,0 +1,12 @@
+using System;
+
+/// <summary>
+/// Languages with a localization file; the order does not match languageIndexData, where 0 is
+/// English.
+/// </summary>
+[Serializable]
+public enum languages {
+	czech,
+	english,
+	chinese,
+}
