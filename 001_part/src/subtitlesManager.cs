@@ -81,6 +81,32 @@ public partial class subtitlesManager : MonoBehaviour {
 		}
 	}
 	
+	/// <summary>
+	/// Breaks fisrtString at spaces into string1 to string3, each within the same 80% width
+	/// estimate as alignText; the third line takes whatever is left.
+	/// </summary>
+	public virtual System.Collections.IEnumerator fcNewLine() 
+	{
+		string[] words = fisrtString.Split(' ');
+		string[] lines = new string[] { string.Empty, string.Empty, string.Empty };
+		for (i = 0; i < words.Length; i++) {
+			stringAfterSpace = lines[n].Length == 0 ? words[i] : lines[n] + " " + words[i];
+			if (n < 2 && lines[n].Length > 0 && newFontSize / 2.7083f * stringAfterSpace.Length > screenWidth - screenWidth / 10 * 2) {
+				n++;
+				spaces++;
+				stringAfterSpace = words[i];
+			}
+			lines[n] = stringAfterSpace;
+		}
+		string1 = lines[0];
+		string2 = lines[1];
+		string3 = lines[2];
+		textGUI.text = string1;
+		if (string2.Length > 0) textGUI.text = textGUI.text + "\n" + string2;
+		if (string3.Length > 0) textGUI.text = textGUI.text + "\n" + string3;
+		yield return null;
+	}
+	
 	public virtual System.Collections.IEnumerator fcShowGameSaveText(string _text) 
 	{
 		gameSaveInfo.text = _text;

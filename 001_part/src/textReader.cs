@@ -74,6 +74,19 @@ public partial class textReader : MonoBehaviour {
 		stream.Dispose();
 	}
 	
+	/// <summary>
+	/// Keeps the whole text in allData and adds one dialogue per non-empty line, so dialogue i holds
+	/// line i.
+	/// </summary>
+	public virtual void SetDialoguesAll(string _text) 
+	{
+		allData = _text;
+		foreach (string line in allData.Split('\n')) {
+			string lineText = line.TrimEnd('\r');
+			if (lineText.Length > 0) dialogues = (dialogueClass[])AddTextToArray(dialogues, lineText).ToBuiltin(typeof(dialogueClass));
+		}
+	}
+	
 	public virtual UnityScript.Lang.Array AddTextToArray(dialogueClass[] _arr, string _text) 
 	{
 		UnityScript.Lang.Array arr = new UnityScript.Lang.Array(_arr);

@@ -7,6 +7,17 @@ public static class runtimePlatform
 {
 	static int platform;
 	static int platformType;
+	
+	/// <summary>
+	/// The handheld targets by the code fcGetPlatform returns for them; the iOS devices share 11.
+	/// </summary>
+	public enum sPlatform
+	{
+		android = 10,
+		ipad = 11,
+		iphone4 = 11,
+		iphone5 = 11
+	}
 		
 	public static int fcGetPlatform()
 	{
