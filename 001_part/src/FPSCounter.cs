@@ -19,6 +19,26 @@ public class FPSCounter : MonoBehaviour {
 		lastSample = Time.realtimeSinceStartup;
 	}
 	
+	/// <summary>
+	/// Counts frames until updateInterval of real time has passed, then turns them into one fps
+	/// sample.
+	/// </summary>
+	public virtual void Update() 
+	{
+		double newSample = Time.realtimeSinceStartup;
+		timeleft -= (float)(newSample - lastSample);
+		accum += (float)(newSample - lastSample);
+		lastSample = newSample;
+		frames++;
+		if (timeleft <= 0f) {
+			fps = frames / accum;
+			gotIntervals++;
+			timeleft = updateInterval;
+			accum = 0f;
+			frames = 0;
+		}
+	}
+	
 	public virtual float GetFPS() 
 	{
 		return fps;

@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// Languages with a localization file; the order does not match languageIndexData, where 0 is
+/// Languages with a localization file; the order does not match languageData, where 0 is
 /// English.
 /// </summary>
 [Serializable]

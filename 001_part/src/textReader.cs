@@ -31,7 +31,7 @@ public partial class textReader : MonoBehaviour {
 	{
 		// Index 0 English, 1 Czech, 2 Chinese; any other value leaves XMLFile as assigned in the
 		// Inspector.
-		languageIndex = PlayerPrefs.GetInt("languageIndexData", 0);
+		languageIndex = PlayerPrefs.GetInt("languageData", 0);
 		if (languageIndex == 1) {
 			XMLFile = (TextAsset)Resources.Load("Localizations/Czech/czech");
 			language = languages.czech;

@@ -1750,11 +1750,11 @@ public class mainMenu : MonoBehaviour
 				{
 					currentPage = Page.pruhy;
 					
-					// The stripe index and colour are restored, but no tunMan call re-applies that
-					// colour here.
+					// The stripe index and colour are restored and applied to the stripes again.
 					pruhyColorIndex = pruhyColorPreviousColorIndex;
 					
 					newStripeColor = carColorManager.ccm.getCarColor(pruhyColorIndex);
+					tunMan.fcSetStripeColor(newStripeColor);
 					
 				}
 			}
@@ -2669,8 +2669,8 @@ public class mainMenu : MonoBehaviour
 		dif = PlayerPrefs.GetInt("difficultyData", 1);
 		fcDifficulty();
 		
-		// The language is not read from prefs here. fcLanguage saves the current field value,
-		// which is 0 unless set in the Inspector.
+		// fcLanguage saves the value back and reloads the texts in that language.
+		language = PlayerPrefs.GetInt("languageData", 0);
 		fcLanguage();
 		
 		bloom = PlayerPrefs.GetInt("bloomData", 0);

@@ -52,7 +52,7 @@ public class miniMapCamera : MonoBehaviour
 	{
 		// Camera.rect is in viewport units from 0 to 1, so pixel sizes are divided by screen
 		// width. Lerp(0, 1, t) clamps the result into that range.
-		mapBorderX = Mathf.Lerp(0, 1, 5 / screenSizeAndDPI.ssd.screenWidth);
+		mapBorderX = Mathf.Lerp(0, 1, 5f / screenSizeAndDPI.ssd.screenWidth);
 		mapBorderY = mapBorderX * screenSizeAndDPI.ssd.screenRatio;
 		
 		miniMapSize.x = Mathf.Lerp(0, 1, screenSizeAndDPI.ssd.guiW / screenSizeAndDPI.ssd.screenWidth);

@@ -68,6 +68,8 @@ public class setQualitySettings : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
+		StartCoroutine(fcLoadSounds());
+		
 		// Ambient is set to the low-end color on every platform, before the mobile branch sets it
 		// again.
 		RenderSettings.ambientLight = ingameAmbientColorLowEnd;//zmena jasu prostredia
