@@ -1,34 +1,23 @@
-using System.Collections.Generic;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
+/// <summary>Boot splash, loading and screen metrics.</summary>
 public class BootTests
 {
 	[Fact]
-	public void FirstSceneSavesDefaultsAndLoadsTheLastLevel()
+	public void BootSizesTheSplashWritesFirstLaunchDefaultsAndRequestsTheLoader()
 	{
-		string prefs = Path.GetTempFileName();
-		File.Delete(prefs);
-		List<int> built = new List<int>();
-		Engine.Configure(1280, 720, 96f, RuntimePlatform.LinuxPlayer, prefs, null, 23);
-		Engine.BuildLevel = level =>
-		{
-			built.Add(level);
-			if (level != 0) return;
-			new GameObject("screenSizeAndDPI").AddComponent<screenSizeAndDPI>();
-			GameObject splash = new GameObject("firstScene");
-			splash.AddComponent<firstScene>().gameIcon = splash.AddComponent<GUITexture>();
-		};
-		Engine.LoadLevel(0);
-		for (int i = 0; i < 240; i++) Engine.Frame();
+		Run run = new Run(width: 1920, height: 1080);
+		run.Frames(1);
+		Assert.Equal(new Rect(420, 0, 1080, 1080), Run.Find<GUITexture>("firstScene").pixelInset);
+		Assert.False(PlayerPrefs.HasKey("wasSeOptionstData"));
 
-		Assert.Equal(new[] { 0, 22 }, built);
-		Assert.Equal(-1, PlayerPrefs.GetInt("sceneToLoadData"));
+		run.Seconds(3.5f);
 		Assert.Equal(1, PlayerPrefs.GetInt("wasSeOptionstData"));
 		Assert.Equal(570, PlayerPrefs.GetInt("distanceValueData"));
-		Assert.Contains("sceneToLoadData\tint\t-1", File.ReadAllText(prefs));
+		Assert.Equal(-1, PlayerPrefs.GetInt("sceneToLoadData"));
+		Assert.Equal(22, Application.loadedLevel);
+		Assert.Contains("sceneToLoadData\tint\t-1", System.IO.File.ReadAllText(run.PrefsFile));
+		Assert.Empty(run.Errors());
 	}
 }
