@@ -72,7 +72,7 @@ public static class Host
 			ingameTuningManager car = go.GetComponent<ingameTuningManager>();
 			if (car != null) lines.Add("car " + go.name + " at " + go.transform.position + " body " + car.karoserie.renderer.material.color + " stripes " + car.kapotyPruhy[0].renderer.material.color + " shows " + Shown(go));
 			Camera camera = go.GetComponent<Camera>();
-			if (camera != null && camera.enabled) lines.Add("camera " + go.name + " at " + go.transform.position);
+			if (camera != null && camera.enabled) lines.Add("camera " + go.name + " at " + go.transform.position + " rect " + camera.rect);
 		}
 		return lines;
 	}
