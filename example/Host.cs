@@ -43,12 +43,12 @@ public static class Host
 		return false;
 	}
 
-	/// <summary>A finger down for one frame and up the next, at screen pixels from the bottom left.</summary>
+	/// <summary>A finger down for one frame and up the next, at screen pixels from the bottom left; held fingers stay.</summary>
 	public static void Tap(float x, float y)
 	{
-		Input.TouchDown(x, y);
+		int finger = Input.TouchDown(x, y);
 		Frames(1);
-		Input.TouchUp();
+		Input.TouchUp(finger);
 		Frames(1);
 	}
 

@@ -62,6 +62,7 @@ namespace UnityEngine
 	public static class Input
 	{
 		static List<Touch> fedTouches = new List<Touch>();
+		static int fingers;
 		static Touch[] touches = new Touch[0];
 		static HashSet<string> fedKeys = new HashSet<string>();
 		static HashSet<string> keysDown = new HashSet<string>();
@@ -82,13 +83,17 @@ namespace UnityEngine
 		public static void PressKey(string name) { fedKeys.Add(name); }
 		public static void HoldButton(string buttonName, bool held) { if (held) heldButtons.Add(buttonName); else heldButtons.Remove(buttonName); }
 		public static void SetAxis(string axisName, float value) { axes[axisName] = value; }
-		public static void TouchDown(float x, float y)
+		public static int TouchDown(float x, float y)
 		{
-			fedTouches.Add(new Touch { fingerId = fedTouches.Count, position = new Vector2(x, y), phase = TouchPhase.Began });
+			fedTouches.Add(new Touch { fingerId = ++fingers, position = new Vector2(x, y), phase = TouchPhase.Began });
+			return fingers;
 		}
-		public static void TouchUp()
+		public static void TouchUp() { TouchUp(0); }
+		// Lifts one finger, or every finger for 0.
+		public static void TouchUp(int fingerId)
 		{
-			for (int i = 0; i < fedTouches.Count; i++) fedTouches[i] = new Touch { fingerId = fedTouches[i].fingerId, position = fedTouches[i].position, phase = TouchPhase.Ended };
+			for (int i = 0; i < fedTouches.Count; i++)
+				if (fingerId == 0 || fedTouches[i].fingerId == fingerId) fedTouches[i] = new Touch { fingerId = fedTouches[i].fingerId, position = fedTouches[i].position, phase = TouchPhase.Ended };
 		}
 
 		internal static void Reset()
