@@ -399,17 +399,11 @@ namespace UnityEngine
 			overlaps = now;
 		}
 
+		// As a message to each object, so a receiver that is missing is passed over.
 		static void TriggerBoth(Collider a, Collider b, string message)
 		{
-			Trigger(a.gameObject, message, b);
-			Trigger(b.gameObject, message, a);
-		}
-
-		static void Trigger(GameObject go, string message, Collider other)
-		{
-			if (go.destroyed || !go.activeInHierarchy) return;
-			foreach (Component c in go.components.ToArray())
-				if (c is MonoBehaviour && !c.destroyed) Call((MonoBehaviour)c, message, other);
+			Send(a.gameObject, message, b);
+			Send(b.gameObject, message, a);
 		}
 	}
 }
