@@ -52,7 +52,7 @@ public static class Host
 		Frames(1);
 	}
 
-	/// <summary>The scene, what OnGUI drew last frame, the GUITexts and 3D texts with text, the GUITextures, the cars with their shown parts and the cameras (the minimap's follows the car).</summary>
+	/// <summary>The scene, what OnGUI drew last frame, the GUITexts and 3D texts with text, the GUITextures, the cars with their shown parts, the playing sounds and the cameras (the minimap's follows the car).</summary>
 	public static List<string> Describe()
 	{
 		List<string> lines = new List<string>();
@@ -71,6 +71,8 @@ public static class Host
 				lines.Add("guitexture " + go.name + " \"" + (image.texture == null ? "" : image.texture.name) + "\" at " + image.pixelInset);
 			ingameTuningManager car = go.GetComponent<ingameTuningManager>();
 			if (car != null) lines.Add("car " + go.name + " at " + go.transform.position + " body " + car.karoserie.renderer.material.color + " stripes " + car.kapotyPruhy[0].renderer.material.color + " shows " + Shown(go));
+			AudioSource sound = go.GetComponent<AudioSource>();
+			if (sound != null && sound.isPlaying) lines.Add("audio " + go.name + " plays " + sound.clip.name);
 			Camera camera = go.GetComponent<Camera>();
 			if (camera != null && camera.enabled) lines.Add("camera " + go.name + " at " + go.transform.position + " rect " + camera.rect);
 		}

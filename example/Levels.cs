@@ -228,6 +228,7 @@ public static class Levels
 		race.nitroGauge = nitro.gameObject;
 		race.startGirl = girl;
 		race.miniMap = miniMap;
+		race.playerLabels = speed;
 		race.laps = 1;
 	}
 

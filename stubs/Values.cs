@@ -178,6 +178,8 @@ namespace UnityEngine
 			return current + Math.Sign(target - current) * maxDelta;
 		}
 		public static int RoundToInt(float f) { return (int)Math.Round(f); }
+		public static float Abs(float f) { return Math.Abs(f); }
+		public static int Min(int a, int b) { return Math.Min(a, b); }
 	}
 
 	public static class Random

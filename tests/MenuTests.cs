@@ -314,12 +314,46 @@ public class MenuTests
 		run.Click(">");
 		Assert.Equal(1, PlayerPrefs.GetInt("languageData"));
 		Assert.Equal(new List<string> { "<", ">", "Zpět" }, Run.Buttons());
+		Assert.NotNull(Run.Drawn("Čeština"));
 		run.Click("Zpět");
 		Assert.Equal(new List<string> { "Zvuk", "Obraz", "Obtížnost", "Jazyk", "Zpět" }, Run.Buttons());
+		run.Click("Obraz");
+		Assert.NotNull(Run.Drawn("Velmi vysoké"));
+		Assert.Equal("Kola 1", mainMenu.mm.trackTextsMenuInfo[0]);
 		Assert.Empty(run.Errors());
 
 		run = Menu(File.ReadAllText(run.PrefsFile));
 		Assert.Equal(new List<string> { "Hrát", "Nastavení", "Autoři", "Ukončit" }, Run.Buttons());
+		Assert.Empty(run.Errors());
+	}
+
+	[Fact]
+	public void AFirstWinUnlocksTheNextCarAndPartsWhoseIconsLightUntilTheirPageOpens()
+	{
+		Run run = Run.At(2);
+		Input.SetAxis("Vertical", 1f);
+		run.Seconds(5f);
+		Input.SetAxis("Vertical", 0f);
+		run.Click("Continue");
+		run.Seconds(3f);
+		Assert.Equal(1, Application.loadedLevel);
+		Assert.Equal(mainMenu.Page.Play, Page());
+		Assert.Contains("tuningIconOn0", Run.Buttons());
+		Assert.Contains("tuningIconOn7", Run.Buttons());
+		run.Click(">");
+		Assert.True(Engine.Find("car02").activeSelf);
+		Assert.Contains("Select", Run.Buttons());
+		run.Click("<");
+		Go(run, "tuningIconOn0");
+		run.Click(">");
+		Assert.True(Shown(Run.Find<ingameTuningManager>("car01").kolaA[1]));
+		Assert.Contains("Select", Run.Buttons());
+		Assert.Empty(run.Errors());
+
+		run = Menu(File.ReadAllText(run.PrefsFile));
+		Go(run, "Play");
+		Assert.Contains("tuningIcon0", Run.Buttons());
+		Assert.Contains("tuningIconOn1", Run.Buttons());
 		Assert.Empty(run.Errors());
 	}
 

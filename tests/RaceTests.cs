@@ -182,6 +182,10 @@ public class RaceTests
 			Assert.Equal(expected[press] != null ? "radioOn" : "radioOff", radio.texture.name);
 			Assert.Equal(press % 4, PlayerPrefs.GetInt("trackIndexData", -1));
 		}
+		// The radio-pause button's left edge, clear of the radio button.
+		Rect pause = Run.Find<GUITexture>("radioPause").pixelInset;
+		run.Tap(pause.x + 1, pause.y + pause.height / 2);
+		Assert.False(music.isPlaying);
 		Assert.Empty(run.Errors());
 
 		run = Run.At(2, prefs: "musicData\tint\t0\n");
@@ -255,6 +259,8 @@ public class RaceTests
 		Assert.True(Run.Find<GUITexture>("nitro").enabled);
 		Assert.True(Run.Find<GUIText>("playerSpeed").enabled);
 		Assert.True(Run.Find<Camera>("miniMapCamera").enabled);
+		Assert.Equal("1/1", Run.Find<GUIText>("playerLap").text);
+		Assert.Equal("1", Run.Find<GUIText>("playerPositionBack").text);
 		Drive(run);
 		Assert.True(CarMain.cm.carStopped);
 		Assert.Equal(0f, CarMain.cm.speed);
@@ -264,6 +270,9 @@ public class RaceTests
 		Assert.Equal(new List<string> { "Continue" }, Run.Buttons());
 		Assert.Equal(1, PlayerPrefs.GetInt("wasWonData 2"));
 		Assert.Equal(1, PlayerPrefs.GetInt("levelUnlockedIndexData"));
+		Assert.Equal("Game saved", Run.Find<GUIText>("gameSaveInfo").text);
+		Assert.Equal(1, PlayerPrefs.GetInt("carUnlockedIndexData"));
+		Assert.Equal(1, PlayerPrefs.GetInt("pruhyUnlockedIndexData"));
 		Assert.Empty(run.Errors());
 
 		run = Run.At(2);
@@ -273,6 +282,49 @@ public class RaceTests
 		Assert.Equal(new List<string> { "Restart" }, Run.Buttons());
 		Assert.False(PlayerPrefs.HasKey("wasWonData 2"));
 		Assert.False(PlayerPrefs.HasKey("levelUnlockedIndexData"));
+		Assert.Equal("", Run.Find<GUIText>("gameSaveInfo").text);
+		Assert.False(PlayerPrefs.HasKey("carUnlockedIndexData"));
+		Assert.Empty(run.Errors());
+
+		// A track won before unlocks nothing more.
+		run = Run.At(2, prefs: "wasWonData 2\tint\t1\n");
+		Drive(run);
+		Assert.Equal(new List<string> { "Continue" }, Run.Buttons());
+		Assert.False(PlayerPrefs.HasKey("carUnlockedIndexData"));
+		Assert.False(PlayerPrefs.HasKey("kolaUnlockedIndexDataMenuInfo"));
+		Assert.Empty(run.Errors());
+	}
+
+	[Fact]
+	public void HudShowsTheSpeedAndTheLapAndPositionAfterEachPassOverTheLine()
+	{
+		Run run = Run.At(2);
+		Run.Find<raceManager>("finishLine").laps = 3;
+		run.Frames(1);
+		GUIText speed = Run.Find<GUIText>("playerSpeed"), lap = Run.Find<GUIText>("playerLap");
+		Assert.Equal("0", speed.text);
+		Assert.Equal("1/3", lap.text);
+		// Backwards shows the speed without its sign.
+		Input.SetAxis("Vertical", -1f);
+		run.Seconds(1.5f);
+		Assert.Equal(-8f, CarMain.cm.speed);
+		Assert.Equal("8", speed.text);
+		Input.SetAxis("Vertical", 1f);
+		run.Seconds(2f);
+		Assert.InRange(int.Parse(speed.text), CarMain.cm.speed - 1f, CarMain.cm.speed + 1f);
+		Assert.True(CarMain.cm.speed > 5f);
+		Assert.Equal(speed.text, Run.Find<GUIText>("playerSpeedBack").text);
+		for (int pass = 2; pass <= 3; pass++)
+		{
+			Transform car = Engine.Find("car01").transform;
+			while (car.position.z < 43f) run.Frames(1);
+			Assert.Equal(pass + "/3", lap.text);
+			Assert.Equal(lap.text, Run.Find<GUIText>("playerLapBack").text);
+			car.position = Vector3.zero;
+			run.Frames(1);
+		}
+		Assert.Equal("1", Run.Find<GUIText>("playerPosition").text);
+		Assert.False(CarMain.cm.carStopped);
 		Assert.Empty(run.Errors());
 	}
 

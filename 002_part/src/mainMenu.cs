@@ -2684,8 +2684,19 @@ public class mainMenu : MonoBehaviour
 		}
 	}
 	
+	/// <summary>
+	/// Sets the labels that hold a text of their own again from the reloaded texts.
+	/// </summary>
 	private void fcLoadTempText()
 	{
+		languageBar = englishLclText;
+		fcTextureKvalitySetup();
+		fcLightingQvalitySetup();
+		fcShadingQalitySetup();
+		fcShadowQalitySetup();
+		fcAAQalitySetup();
+		fcDifficulty();
+		fcSetInfoTrackTexts();
 	}
 	
 	private void fcPlayMenuCLickSound()

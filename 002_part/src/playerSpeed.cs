@@ -148,8 +148,9 @@ public class playerSpeed : MonoBehaviour
 
     void Update ()
     {
-        
-        
+		// The player car's speed as a whole number without sign, in both copies.
+		pGUISpeed.text = Mathf.RoundToInt(Mathf.Abs(CarMain.cm.speed)).ToString();
+		pGUISpeedBack.text = pGUISpeed.text;
     }
 	
 	

@@ -13,6 +13,7 @@ public class raceManager : MonoBehaviour {
 	public GameObject nitroGauge;
 	public GameObject startGirl;
 	public miniMapCamera miniMap;
+	public playerSpeed playerLabels;
 	public int laps = 1;
 	
 	public int carIndex;
@@ -21,6 +22,9 @@ public class raceManager : MonoBehaviour {
 	public bool raceEnded;
 	
 	Dictionary<GameObject, int> carLaps = new Dictionary<GameObject, int>();
+	
+	// A win on a track not won before unlocks one more car and one more of each part.
+	static readonly string[] partUnlockKeys = {"kolaUnlockedIndexData", "pNaraznikUnlockedIndexData", "zNaraznikUnlockedIndexData", "prahyUnlockedIndexData", "pKridloUnlockedIndexData", "zKridloUnlockedIndexData", "kapotaUnlockedIndexData", "pruhyUnlockedIndexData"};
 	
 	// The minimap gets the car here, before its Start places the arrows.
 	void Awake () {
@@ -41,12 +45,23 @@ public class raceManager : MonoBehaviour {
 		HUD.BroadcastMessage("fcDisplayGUI", true, SendMessageOptions.DontRequireReceiver);
 		HUD.BroadcastMessage("fcSStartStarted", true, SendMessageOptions.DontRequireReceiver);
 		startGirl.SendMessage("girlStartAnimation");
+		fcSetLapAndPosition();
 		
 	}//Start
 	
-	void Update () {
-	
-	}//Update
+	/// <summary>
+	/// The player's lap as lap/laps, never above laps, and the position in the HUD's labels.
+	/// </summary>
+	void fcSetLapAndPosition(){
+		
+		int done = 0;
+		carLaps.TryGetValue(playerCar.gameObject, out done);
+		playerLabels.pLap.text = Mathf.Min(done + 1, laps) + "/" + laps;
+		playerLabels.pLapBack.text = playerLabels.pLap.text;
+		playerLabels.pPosition.text = (1 + carsFinished).ToString();
+		playerLabels.pPositionBack.text = playerLabels.pPosition.text;
+		
+	}//fcSetLapAndPosition
 	
 	/// <summary>
 	/// Each pass over the line completes a lap of the car that passed.
@@ -60,6 +75,8 @@ public class raceManager : MonoBehaviour {
 		carLaps.TryGetValue(car, out done);
 		done++;
 		carLaps[car] = done;
+		
+		if(car.CompareTag("Player")){fcSetLapAndPosition();}
 		
 		if(done != laps){return;}
 		
@@ -82,13 +99,23 @@ public class raceManager : MonoBehaviour {
 		ingameMenu.im.playerPos = 1 + carsFinished;
 		ingameMenu.im.fcEndScreen();
 		
-		// A win marks this track's poster completed and unlocks the next track.
+		// A win marks this track's poster completed and unlocks the next track; the first win
+		// here also unlocks the next car and parts, whose tuning icons then light up.
 		if(ingameMenu.im.playerPos == 1){
+			if(PlayerPrefs.GetInt("wasWonData " + Application.loadedLevel, 0) == 0){
+				PlayerPrefs.SetInt("carUnlockedIndexData", PlayerPrefs.GetInt("carUnlockedIndexData", 0) + 1);
+				foreach(string key in partUnlockKeys){
+					PlayerPrefs.SetInt(key, PlayerPrefs.GetInt(key, 0) + 1);
+					PlayerPrefs.SetInt(key + "MenuInfo", 1);
+				}
+			}
 			PlayerPrefs.SetInt("wasWonData " + Application.loadedLevel, 1);
 			
 			if(PlayerPrefs.GetInt("levelUnlockedIndexData", 0) < Application.loadedLevel - 1){
 				PlayerPrefs.SetInt("levelUnlockedIndexData", Application.loadedLevel - 1);
 			}
+			
+			textReader.tr.fcGetGameSaveInfo();
 		}
 		
 	}//fcEndRace

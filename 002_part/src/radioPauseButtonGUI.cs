@@ -65,6 +65,7 @@ public class radioPauseButtonGUI : MonoBehaviour
 
 				if(guiTextureObject.HitTest(t.position) && t.phase == TouchPhase.Ended)
 				{
+					playMusic.pm.fcRadioOff();
 				}
 				i++;
 			}
