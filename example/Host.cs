@@ -52,11 +52,11 @@ public static class Host
 		Frames(1);
 	}
 
-	/// <summary>The scene, what OnGUI drew last frame, the GUITexts and 3D texts with text, the GUITextures, the cars with their shown parts, the playing sounds and the cameras (the minimap's follows the car).</summary>
+	/// <summary>The scene, what OnGUI drew last frame, the GUITexts and 3D texts with text, the GUITextures, the fog, the cars with their shown parts, the playing sounds, the lights and the cameras (the minimap's follows the car).</summary>
 	public static List<string> Describe()
 	{
 		List<string> lines = new List<string>();
-		lines.Add("scene " + Application.loadedLevel + ": " + Levels.Name(Application.loadedLevel));
+		lines.Add("scene " + Application.loadedLevel + ": " + Levels.Name(Application.loadedLevel) + ", fog " + (RenderSettings.fog ? "on" : "off"));
 		foreach (Drawn drawn in Engine.LastDrawn) lines.Add(drawn.kind + " \"" + drawn.text + "\" at " + drawn.rect);
 		foreach (GameObject go in Engine.Objects)
 		{
@@ -73,6 +73,8 @@ public static class Host
 			if (car != null) lines.Add("car " + go.name + " at " + go.transform.position + " body " + car.karoserie.renderer.material.color + " stripes " + car.kapotyPruhy[0].renderer.material.color + " shows " + Shown(go));
 			AudioSource sound = go.GetComponent<AudioSource>();
 			if (sound != null && sound.isPlaying) lines.Add("audio " + go.name + " plays " + sound.clip.name);
+			Light light = go.GetComponent<Light>();
+			if (light != null && light.enabled) lines.Add("light " + go.name + " shadow strength " + light.shadowStrength);
 			Camera camera = go.GetComponent<Camera>();
 			if (camera != null && camera.enabled) lines.Add("camera " + go.name + " at " + go.transform.position + " rect " + camera.rect);
 		}

@@ -9,6 +9,8 @@ public static class Levels
 {
 	public const int Count = 23;
 	public static readonly string[] CarNames = { "car01", "car02" };
+	// The tracks that race three laps, as the menu's posters tell; the others race one.
+	static readonly int[] ThreeLapTracks = { 3, 6, 7, 8, 12, 13, 14, 17, 18, 20 };
 
 	public static string Name(int level)
 	{
@@ -20,7 +22,7 @@ public static class Levels
 		if (level == 0) Boot();
 		else if (level == 1) Menu();
 		else if (level == Count - 1) Loading();
-		else Track();
+		else Track(level - 1);
 	}
 
 	static void Boot()
@@ -46,7 +48,15 @@ public static class Levels
 		Common(true);
 		GameObject camera = Make("Main Camera", null, Vector3.zero);
 		camera.tag = "MainCamera";
-		camera.AddComponent<Camera>();
+		Camera view = camera.AddComponent<Camera>();
+
+		// The scene's own quality part, on the menu's camera, light and materials.
+		qualitySettings sceneQuality = Make("qualitySettings", null, Vector3.zero).AddComponent<qualitySettings>();
+		sceneQuality.mainCameraObject = view;
+		sceneQuality.objectToSpawn = new GameObject[0];
+		sceneQuality.sceneMaterials = new Material[] { new Material { name = "garageFloor" } };
+		sceneQuality.colorDark = new Color(0.3f, 0.3f, 0.3f);
+		sceneQuality.sceneLight = Make("Directional light", null, new Vector3(0f, 50f, 0f)).AddComponent<Light>();
 
 		mainMenu menu = Make("mainMenu", null, Vector3.zero).AddComponent<mainMenu>();
 		menu.skin = new GUISkin();
@@ -86,7 +96,7 @@ public static class Levels
 		for (int i = 0; i < CarNames.Length; i++) menu.carList[i] = Car(CarNames[i], new Vector3(0f, 0f, 0f), true, false).transform;
 	}
 
-	static void Track()
+	static void Track(int track)
 	{
 		Common(true);
 		GameObject cameraObject = Make("Main Camera", null, new Vector3(0f, 3f, -8f));
@@ -118,13 +128,6 @@ public static class Levels
 		quality.fogDesnity = 0.01f;
 		quality.BloomScript = bloom;
 		quality.CameraMotionBlurScript = blur;
-
-		qualitySettings sceneQuality = Make("qualitySettings", null, Vector3.zero).AddComponent<qualitySettings>();
-		sceneQuality.mainCameraObject = camera;
-		sceneQuality.objectToSpawn = new GameObject[0];
-		sceneQuality.sceneMaterials = new Material[] { new Material { name = "road" }, null };
-		sceneQuality.colorDark = new Color(0.3f, 0.3f, 0.3f);
-		sceneQuality.sceneLight = sun;
 
 		GameObject pause = Make("ingameMenu", null, Vector3.zero);
 		ingameMenu menu = pause.AddComponent<ingameMenu>();
@@ -229,7 +232,7 @@ public static class Levels
 		race.startGirl = girl;
 		race.miniMap = miniMap;
 		race.playerLabels = speed;
-		race.laps = 1;
+		race.laps = System.Array.IndexOf(ThreeLapTracks, track) < 0 ? 1 : 3;
 	}
 
 	// screenSizeAndDPI and the localized texts, and on the menu and tracks the car palette.

@@ -45,6 +45,7 @@ public class MenuTests
 	{
 		Run run = Menu();
 		Assert.Equal(MainButtons, Run.Buttons());
+		Assert.Equal(new Color(0.3f, 0.3f, 0.3f), Run.Find<qualitySettings>("qualitySettings").sceneMaterials[0].color);
 
 		Go(run, "Options");
 		Assert.Equal(new List<string> { "Sound", "Video", "Difficulty", "Language", "Back" }, Run.Buttons());

@@ -27,8 +27,8 @@ public class RaceTests
 		run.Seconds(0.1f);
 		Assert.Equal(0f, AudioListener.volume);
 		Assert.Equal(new Color(0.8f, 0.8f, 0.8f), Run.Find<Light>("Directional light").color);
-		Assert.Equal(new Color(0.3f, 0.3f, 0.3f), Run.Find<qualitySettings>("qualitySettings").sceneMaterials[0].color);
-		Assert.Equal(1f, Run.Find<Light>("Directional light").shadowStrength);
+		// The race's fog and sun follow the menu's options, not the menu scene's quality part.
+		Assert.Equal(0.8f, Run.Find<Light>("Directional light").shadowStrength);
 		Assert.True(RenderSettings.fog);
 		run.Seconds(0.1f);
 		Assert.Equal(0.7f, AudioListener.volume);
@@ -42,6 +42,7 @@ public class RaceTests
 		Assert.Equal(LightRenderMode.ForcePixel, Run.Find<Light>("Lamp").renderMode);
 		Assert.Equal(0f, RenderSettings.fogDensity);
 		run.Seconds(0.2f);
+		Assert.False(RenderSettings.fog);
 		Assert.Equal(0f, AudioListener.volume);
 		Assert.Empty(run.Errors());
 	}
@@ -296,10 +297,10 @@ public class RaceTests
 	}
 
 	[Fact]
-	public void HudShowsTheSpeedAndTheLapAndPositionAfterEachPassOverTheLine()
+	public void HudShowsTheSpeedAndTheLapAndPositionAfterEachPassAndTheThirdPassEndsAThreeLapTrack()
 	{
-		Run run = Run.At(2);
-		Run.Find<raceManager>("finishLine").laps = 3;
+		// Track 3 races three laps.
+		Run run = Run.At(4);
 		run.Frames(1);
 		GUIText speed = Run.Find<GUIText>("playerSpeed"), lap = Run.Find<GUIText>("playerLap");
 		Assert.Equal("0", speed.text);
@@ -316,15 +317,16 @@ public class RaceTests
 		Assert.Equal(speed.text, Run.Find<GUIText>("playerSpeedBack").text);
 		for (int pass = 2; pass <= 3; pass++)
 		{
-			Transform car = Engine.Find("car01").transform;
-			while (car.position.z < 43f) run.Frames(1);
+			Pass(run);
 			Assert.Equal(pass + "/3", lap.text);
 			Assert.Equal(lap.text, Run.Find<GUIText>("playerLapBack").text);
-			car.position = Vector3.zero;
-			run.Frames(1);
 		}
 		Assert.Equal("1", Run.Find<GUIText>("playerPosition").text);
 		Assert.False(CarMain.cm.carStopped);
+		Assert.Empty(Run.Buttons());
+		Drive(run);
+		Assert.True(CarMain.cm.carStopped);
+		Assert.Equal(new List<string> { "Continue" }, Run.Buttons());
 		Assert.Empty(run.Errors());
 	}
 
@@ -406,7 +408,7 @@ public class RaceTests
 		Assert.Equal(22, Application.loadedLevel);
 		Assert.Empty(run.Errors());
 
-		run = Run.At(7);
+		run = Run.At(6);
 		Drive(run);
 		run.Click("Continue");
 		Assert.Equal(1, PlayerPrefs.GetInt("raceWasWonMenu", -1));
@@ -415,6 +417,8 @@ public class RaceTests
 		Assert.Empty(run.Errors());
 
 		run = Run.At(21, prefs: "raceWasWonMenu\tint\t1\n");
+		Pass(run);
+		Pass(run);
 		Drive(run);
 		Assert.Equal(new List<string> { "Main menu" }, Run.Buttons());
 		Assert.Equal(1, PlayerPrefs.GetInt("wasWonData 21"));
@@ -432,6 +436,16 @@ public class RaceTests
 		Input.SetAxis("Vertical", 1f);
 		run.Seconds(5f);
 		Input.SetAxis("Vertical", 0f);
+	}
+
+	// Full throttle over the line, then back to the start for the next lap.
+	static void Pass(Run run)
+	{
+		Input.SetAxis("Vertical", 1f);
+		Transform car = Engine.Find("car01").transform;
+		for (int frame = 0; frame < 600 && car.position.z < 43f; frame++) run.Frames(1);
+		car.position = Vector3.zero;
+		run.Frames(1);
 	}
 
 	// The AI car crosses the line for a frame and goes back to its place.
