@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Places the speed, position and lap labels. Each has a shadow copy drawn 1 px right and 1 px
-/// down.
+/// Places the speed, position and lap labels and writes the speed. Each has a shadow copy drawn
+/// 1 px right and 1 px down.
 /// </summary>
 public class playerSpeed : MonoBehaviour
 {

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Race flow on the finish line: races the car chosen in the menu, starts the race, counts each
-/// car's laps as it passes the trigger, and ends the race when the player's car finishes its last
-/// lap. The race scene sets the public fields.
+/// car's laps as it passes the trigger, shows the player's lap and position, and ends the race
+/// when the player's car finishes its last lap. The race scene sets the public fields.
 /// </summary>
 public class raceManager : MonoBehaviour {
 	
