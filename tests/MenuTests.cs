@@ -332,9 +332,7 @@ public class MenuTests
 	public void AFirstWinUnlocksTheNextCarAndPartsWhoseIconsLightUntilTheirPageOpens()
 	{
 		Run run = Run.At(2);
-		Input.SetAxis("Vertical", 1f);
-		run.Seconds(5f);
-		Input.SetAxis("Vertical", 0f);
+		RaceTests.Drive(run);
 		run.Click("Continue");
 		run.Seconds(3f);
 		Assert.Equal(1, Application.loadedLevel);

@@ -431,7 +431,7 @@ public class RaceTests
 	}
 
 	// Full throttle on the keys until past the line at z 40, then lets the stopped car settle.
-	static void Drive(Run run)
+	internal static void Drive(Run run)
 	{
 		Input.SetAxis("Vertical", 1f);
 		run.Seconds(5f);
