@@ -52,11 +52,11 @@ public static class Host
 		Frames(1);
 	}
 
-	/// <summary>The scene, what OnGUI drew last frame, the GUITexts and 3D texts with text, the GUITextures, the fog, the cars with their shown parts, the playing sounds, the lights and the cameras (the minimap's follows the car).</summary>
+	/// <summary>The scene, what OnGUI drew last frame, the GUITexts and 3D texts with text, the GUITextures, the fog and volume, the cars with their shown parts, the playing sounds, the lights and the cameras (the minimap's follows the car).</summary>
 	public static List<string> Describe()
 	{
 		List<string> lines = new List<string>();
-		lines.Add("scene " + Application.loadedLevel + ": " + Levels.Name(Application.loadedLevel) + ", fog " + (RenderSettings.fog ? "on" : "off"));
+		lines.Add("scene " + Application.loadedLevel + ": " + Levels.Name(Application.loadedLevel) + ", fog " + (RenderSettings.fog ? "on" : "off") + ", volume " + AudioListener.volume.ToString(CultureInfo.InvariantCulture));
 		foreach (Drawn drawn in Engine.LastDrawn) lines.Add(drawn.kind + " \"" + drawn.text + "\" at " + drawn.rect);
 		foreach (GameObject go in Engine.Objects)
 		{
@@ -76,7 +76,7 @@ public static class Host
 			Light light = go.GetComponent<Light>();
 			if (light != null && light.enabled) lines.Add("light " + go.name + " shadow strength " + light.shadowStrength);
 			Camera camera = go.GetComponent<Camera>();
-			if (camera != null && camera.enabled) lines.Add("camera " + go.name + " at " + go.transform.position + " rect " + camera.rect);
+			if (camera != null && camera.enabled) lines.Add("camera " + go.name + " at " + go.transform.position + " rect " + camera.rect + " fov " + camera.fieldOfView.ToString(CultureInfo.InvariantCulture));
 		}
 		return lines;
 	}
@@ -107,6 +107,7 @@ public static class Host
 		case "axis": Input.SetAxis(words[1], float.Parse(words[2], CultureInfo.InvariantCulture)); break;
 		case "tap": Tap(Number(words[1]), Number(words[2])); break;
 		case "touch": Input.TouchDown(Number(words[1]), Number(words[2])); Frames(1); break;
+		case "move": Input.TouchMove(Number(words[1]), Number(words[2])); Frames(1); break;
 		case "untouch": Input.TouchUp(); Frames(1); break;
 		case "send":
 			GameObject target = Engine.Find(words[1]);

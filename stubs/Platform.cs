@@ -88,6 +88,11 @@ namespace UnityEngine
 			fedTouches.Add(new Touch { fingerId = ++fingers, position = new Vector2(x, y), phase = TouchPhase.Began });
 			return fingers;
 		}
+		// Slides every held finger to x, y.
+		public static void TouchMove(float x, float y)
+		{
+			for (int i = 0; i < fedTouches.Count; i++) fedTouches[i] = new Touch { fingerId = fedTouches[i].fingerId, position = new Vector2(x, y), phase = TouchPhase.Moved };
+		}
 		public static void TouchUp() { TouchUp(0); }
 		// Lifts one finger, or every finger for 0.
 		public static void TouchUp(int fingerId)
