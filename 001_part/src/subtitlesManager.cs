@@ -72,7 +72,7 @@ public partial class subtitlesManager : MonoBehaviour {
 		if (leghtTextPixel <= screenWidth - screenWidth / 10 * 2) {
 			textGUI.text = string.Empty;
 			textGUI.text = fisrtString;
-		} else if (fisrtString.Length > 80) {
+		} else {
 			spaces = 0;
 			n = 0;
 			i = 0;
