@@ -127,6 +127,16 @@ public class RaceTests
 		Input.TouchUp();
 		run.Frames(2);
 		Assert.False(CarMain.cm.inBrake);
+
+		// A finger slid off the handbrake before it lifts releases it too.
+		Touch("handBrake");
+		run.Frames(2);
+		Input.TouchMove(640f, 400f);
+		run.Frames(1);
+		Assert.True(CarMain.cm.inBrake);
+		Input.TouchUp();
+		run.Frames(2);
+		Assert.False(CarMain.cm.inBrake);
 		Assert.Empty(run.Errors());
 	}
 

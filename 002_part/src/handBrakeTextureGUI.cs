@@ -45,10 +45,10 @@ public class handBrakeTextureGUI : MonoBehaviour {
 				// GUI Buttons
 				if(guiTextureObject.HitTest(t.position)){
 					CarMain.cm.th=1;
+				}
 									if (t.phase == TouchPhase.Ended){
 					CarMain.cm.th=0;
 									}
-				}
 
 				++i;
 			}	
