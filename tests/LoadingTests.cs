@@ -1,3 +1,5 @@
+using System.Globalization;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -50,6 +52,24 @@ public class LoadingTests
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.Contains("level 1 loaded: main menu", run.Lines);
 		Assert.Empty(run.Errors());
+
+		// A decimal duration reads the same where the machine's culture writes a decimal comma (the prefs above choose Czech).
+		string folder = Directory.CreateTempSubdirectory().FullName;
+		Directory.CreateDirectory(Path.Combine(folder, "Localizations", "Czech"));
+		File.WriteAllText(Path.Combine(folder, "Localizations", "Czech", "czech.xml"), "<Dialogues><Dialogue Id=\"21\" Text=\"Načítání\" Duration=\"2.5\"/></Dialogues>");
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("cs-CZ");
+		try
+		{
+			Host.Launch(1280, 720, 96f, RuntimePlatform.LinuxPlayer, run.PrefsFile, folder);
+			Assert.Equal(2.5f, textLocalizationReader.tr.dialogues[21].duration);
+			Assert.Equal("Načítání", textLocalizationReader.tr.dialogues[21].text);
+		}
+		finally
+		{
+			CultureInfo.CurrentCulture = culture;
+			Directory.Delete(folder, true);
+		}
 	}
 
 	[Fact]

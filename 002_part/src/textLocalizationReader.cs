@@ -82,7 +82,7 @@ public class textLocalizationReader : MonoBehaviour
 						dialogues[index].text = reader.GetAttribute("Text");
 						
 						//duration
-						dialogues[index].duration = float.Parse(reader.GetAttribute("Duration"));
+						dialogues[index].duration = float.Parse(reader.GetAttribute("Duration"), System.Globalization.CultureInfo.InvariantCulture);
 					}	
 				}
 			}
