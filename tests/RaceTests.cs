@@ -154,12 +154,15 @@ public class RaceTests
 		// 30 px/s at difficulty 2 over the tap's two frames and one second.
 		Assert.Equal(96f - 31f, nitro.nitroCapacity, 0.5f);
 		Assert.Equal(nitro.nitroCapacity, nitro.nitroFG.pixelInset.width);
+		Camera camera = Run.Find<Camera>("Main Camera");
+		Assert.Equal(80f, camera.fieldOfView);
 
 		run.Tap(at.x, at.y);
 		Assert.False(CarMain.cm.nitroOn);
 		float left = nitro.nitroCapacity;
 		run.Seconds(2f);
 		Assert.Equal(left + 2f, nitro.nitroCapacity, 0.05f);
+		Assert.Equal(60f, camera.fieldOfView);
 		Assert.Empty(run.Errors());
 
 		run = Run.At(2);

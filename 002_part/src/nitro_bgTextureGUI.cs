@@ -197,6 +197,12 @@ public class nitro_bgTextureGUI : MonoBehaviour
 				}
 			}
 			
+			// Without nitro the view widens back to the original field of view.
+			if (!nitroActivated)
+			{
+				mainCamera.fieldOfView = Mathf.MoveTowards(mainCamera.fieldOfView, origFOV, 30f * Time.deltaTime);
+			}
+			
 			if (!nitroActivated && nitroCapacity < insetRect.width)
 			{
 				// Refill runs at 1 px per second and only while inactive, so an empty 200 px bar
