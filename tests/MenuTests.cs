@@ -206,6 +206,10 @@ public class MenuTests
 		run.Click("Sound");
 		Assert.Equal(0.5f, AudioListener.volume);
 		Assert.Equal(new List<string> { "Off", "<", ">", "On", "Back" }, Run.Buttons());
+		run.Click(">");
+		Assert.Equal(0.6, AudioListener.volume, 4);
+		run.Click("<");
+		Assert.Equal(0.5, AudioListener.volume, 4);
 
 		run.Click("Off");
 		Assert.Equal(1, PlayerPrefs.GetInt("muteData"));

@@ -2071,8 +2071,8 @@ public class mainMenu : MonoBehaviour
 			{
 				mute = false;
 				PlayerPrefs.SetInt("muteData", 0);
-				// Unmuting restores the stored volume. The volume arrows below only save
-				// volumeValue and do not touch AudioListener.
+				// Unmuting restores the stored volume. The volume arrows below apply it only while
+				// not muted.
 				AudioListener.volume = volumeValue;
 				
 			}
@@ -2100,6 +2100,7 @@ public class mainMenu : MonoBehaviour
 				volumeValue -= 0.1f;
 				volumeValue = Mathf.Clamp(volumeValue, 0, 1);
 				PlayerPrefs.SetFloat("VolumeData", volumeValue);
+				if(!mute){AudioListener.volume = volumeValue;}
 			}
 			
 		}
@@ -2116,6 +2117,7 @@ public class mainMenu : MonoBehaviour
 				volumeValue += 0.1f;
 				volumeValue = Mathf.Clamp(volumeValue, 0, 1);
 				PlayerPrefs.SetFloat("VolumeData", volumeValue);
+				if(!mute){AudioListener.volume = volumeValue;}
 			}
 			
 		}
