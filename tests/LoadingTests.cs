@@ -33,8 +33,9 @@ public class LoadingTests
 
 		run.Seconds(0.3f);
 		Assert.Equal(Caption("Loading", 1), caption.text);
+		// The second tick finds the load at 90%: the caption clears while the level waits.
 		run.Seconds(0.4f);
-		Assert.Equal(Caption("Loading", 2), caption.text);
+		Assert.Equal(string.Empty, caption.text);
 		Assert.Equal(22, Application.loadedLevel);
 
 		run.Seconds(0.5f);

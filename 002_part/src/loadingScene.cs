@@ -79,7 +79,7 @@ public class loadingScene : MonoBehaviour {
 		
 		// Each tick turns the previous character white and the current one magenta, then advances.
 		// For "Loading", after index 6 it wraps to 0 and index 6 turns white again.
-		if(async.progress != 0.9){
+		if(async.progress != 0.9f){
 			
 			loadingText = string.Empty;
 			
@@ -107,6 +107,7 @@ public class loadingScene : MonoBehaviour {
 		// activates 0.3 s later.
 		if(async.progress == 0.9f){
 			CancelInvoke("fcColorText");
+			loadingText = string.Empty;
 			loading.text = string.Empty;
 			StartCoroutine("startLevel");
 		}
