@@ -116,7 +116,11 @@ public class nitro_bgTextureGUI : MonoBehaviour
 	void fcSStartStarted(bool _started)
 	{
 		startStarted = _started;
-		StartCoroutine(fcStopEndRaceNitro());
+		// Only the end of the race stops nitro.
+		if (!_started)
+		{
+			StartCoroutine(fcStopEndRaceNitro());
+		}
 	}
 	
 	void Update ()
