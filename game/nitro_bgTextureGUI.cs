@@ -77,10 +77,10 @@ public class nitro_bgTextureGUI : MonoBehaviour
 		
 		// The bar is twice as wide and half as tall as a button. For example, a 100x80 button
 		// gives a 200x40 bar.
-		guiW = insetRect.width * 2;//done
-		guiH = insetRect.height / 2;//done
+		guiW = insetRect.width * 2;
+		guiH = insetRect.height / 2;
 		
-		insetRect.width = guiW; insetRect.height = guiH;//done
+		insetRect.width = guiW; insetRect.height = guiH;
 		
 		fx = screenSizeAndDPI.ssd.screenWidth - guiW - 5;
 		fy = screenSizeAndDPI.ssd.guiH + screenSizeAndDPI.ssd.fy + 10;
@@ -93,7 +93,7 @@ public class nitro_bgTextureGUI : MonoBehaviour
 			fy = 10;
 		}
 		
-		insetRect.x = fx; insetRect.y = fy;//done
+		insetRect.x = fx; insetRect.y = fy;
 		
 		guiTextureObject.pixelInset = insetRect;
 		nitroFG.pixelInset = insetRect;

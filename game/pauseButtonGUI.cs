@@ -38,13 +38,13 @@ public class pauseButtonGUI : MonoBehaviour
 		// Integer maths: with fSize 7 the button is 21 tall and 10 wide.
 		insetRect.width = fSize * 3 / 2;
 		
-		guiW = insetRect.width; guiH = insetRect.height;//done
+		guiW = insetRect.width; guiH = insetRect.height;
 		
 		fx = 5;
 		// Screen height minus height minus 5 puts the top edge 5 px below screen height.
 		fy = screenSizeAndDPI.ssd.screenHeight - guiH - 5;
 		
-		insetRect.x = fx; insetRect.y = fy;//done
+		insetRect.x = fx; insetRect.y = fy;
 		
 		guiTextureObject.pixelInset = insetRect;
 		

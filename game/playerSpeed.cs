@@ -71,13 +71,13 @@ public class playerSpeed : MonoBehaviour
 			xPos = 10;
 		}
 		
-		posSpeedOffset = pGUISpeed.pixelOffset;//done
+		posSpeedOffset = pGUISpeed.pixelOffset;
 		pGUISpeed.fontSize = fSize;
 		
-		speedPosx = xPos;//done
+		speedPosx = xPos;
 		// Rows are spaced one font size apart. Speed is at screenHeight-5, position at
 		// screenHeight-fSize-5, lap at screenHeight-2*fSize-5.
-		speedPosy = screenHeight;//done
+		speedPosy = screenHeight;
 		
 		if (runtimePlatform.fcGetPlatform() < 10)
 		{
@@ -91,7 +91,7 @@ public class playerSpeed : MonoBehaviour
 	
 		
 		
-		pPositionOffset = pPosition.pixelOffset;//done
+		pPositionOffset = pPosition.pixelOffset;
 		
 		playerPositionx = xPos;
 		playerPositiony = screenHeight - fSize - 5;
@@ -110,8 +110,8 @@ public class playerSpeed : MonoBehaviour
 		
 		pLabOffset = pLap.pixelOffset;
 		
-		lapPosx = xPos;//done
-		lapPosy = screenHeight - 2*fSize;//done
+		lapPosx = xPos;
+		lapPosy = screenHeight - 2*fSize;
 		
 		if (runtimePlatform.fcGetPlatform() < 10)
 		{
@@ -119,7 +119,7 @@ public class playerSpeed : MonoBehaviour
 		}
 		
 		pLabOffset.x = lapPosx;
-		pLabOffset.y = lapPosy - 5;//done
+		pLabOffset.y = lapPosy - 5;
 		
 		pLap.pixelOffset = pLabOffset;
 		pLap.fontSize = fSize;

@@ -41,16 +41,16 @@ public class radioButtonGUI : MonoBehaviour
 		
 		Rect insetRect = guiTexture.pixelInset;
 		
-		insetRect.width = screenSizeAndDPI.ssd.guiW * screenSizeAndDPI.ssd.sizeGUIRatio;//done
-		insetRect.height = screenSizeAndDPI.ssd.guiH * screenSizeAndDPI.ssd.sizeGUIRatio;//done
+		insetRect.width = screenSizeAndDPI.ssd.guiW * screenSizeAndDPI.ssd.sizeGUIRatio;
+		insetRect.height = screenSizeAndDPI.ssd.guiH * screenSizeAndDPI.ssd.sizeGUIRatio;
 		
-		guiW = insetRect.width; guiH = insetRect.height;//done
+		guiW = insetRect.width; guiH = insetRect.height;
 		
 		fx = screenSizeAndDPI.ssd.screenWidth - guiW - 5f;
 		
 		fy = screenSizeAndDPI.ssd.fy + screenSizeAndDPI.ssd.guiH + guiH / 2f + 15f;
 		
-		insetRect.x = fx; insetRect.y = fy;//done
+		insetRect.x = fx; insetRect.y = fy;
 		
 		guiTextureObject.pixelInset = insetRect;
 		

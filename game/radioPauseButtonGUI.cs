@@ -33,16 +33,16 @@ public class radioPauseButtonGUI : MonoBehaviour
 		
 		Rect insetRect = guiTexture.pixelInset;
 		
-		insetRect.width = screenSizeAndDPI.ssd.guiW * screenSizeAndDPI.ssd.sizeGUIRatio * 2/3;//done
-		insetRect.height = screenSizeAndDPI.ssd.guiH * screenSizeAndDPI.ssd.sizeGUIRatio;//done
+		insetRect.width = screenSizeAndDPI.ssd.guiW * screenSizeAndDPI.ssd.sizeGUIRatio * 2/3;
+		insetRect.height = screenSizeAndDPI.ssd.guiH * screenSizeAndDPI.ssd.sizeGUIRatio;
 		
-		guiW = insetRect.width; guiH = insetRect.height;//done
+		guiW = insetRect.width; guiH = insetRect.height;
 		
 		// Leaves a gap of the button's own width at the right edge.
 		fx = screenSizeAndDPI.ssd.screenWidth - guiW * 2;
 		fy = screenSizeAndDPI.ssd.fy + 2*guiH;
 		
-		insetRect.x = fx; insetRect.y = fy;//done
+		insetRect.x = fx; insetRect.y = fy;
 		
 		guiTextureObject.pixelInset = insetRect;
 	}

@@ -18,15 +18,15 @@ public class reverseTextureGUI : MonoBehaviour
 		
 		Rect insetRect = guiTexture.pixelInset;
 		
-		insetRect.width = screenSizeAndDPI.ssd.guiW;//done
-		insetRect.height = screenSizeAndDPI.ssd.guiH;//done
+		insetRect.width = screenSizeAndDPI.ssd.guiW;
+		insetRect.height = screenSizeAndDPI.ssd.guiH;
 		
-		guiW = insetRect.width; guiH = insetRect.height;//done
+		guiW = insetRect.width; guiH = insetRect.height;
 		
-		fx = 5;//done
-		fy = screenSizeAndDPI.ssd.fy + 5;//done
+		fx = 5;
+		fy = screenSizeAndDPI.ssd.fy + 5;
 		
-		insetRect.x = fx; insetRect.y = fy;//done
+		insetRect.x = fx; insetRect.y = fy;
 		
 		guiTextureObject.pixelInset = insetRect;
 		

@@ -31,15 +31,15 @@ public class rightTextureGUI : MonoBehaviour
 		
 		Rect insetRect = guiTexture.pixelInset;
 		
-		insetRect.width = screenSizeAndDPI.ssd.guiW;//done
-		insetRect.height = screenSizeAndDPI.ssd.guiH;//done
+		insetRect.width = screenSizeAndDPI.ssd.guiW;
+		insetRect.height = screenSizeAndDPI.ssd.guiH;
 		
-		guiW = insetRect.width; guiH = insetRect.height;//done
+		guiW = insetRect.width; guiH = insetRect.height;
 		
 		fx = screenSizeAndDPI.ssd.screenWidth - guiW - 5;
 		fy = screenSizeAndDPI.ssd.fy + 5;
 		
-		insetRect.x = fx; insetRect.y = fy;//done
+		insetRect.x = fx; insetRect.y = fy;
 		
 		guiTextureObject.pixelInset = insetRect;
 		
