@@ -33,7 +33,7 @@ public static class runtimePlatform
 		
 		else if(Application.platform == RuntimePlatform.NaCl){platform = 8;}
 		else if(Application.platform == RuntimePlatform.FlashPlayer){platform = 9;}
-		else if(Application.platform == RuntimePlatform.Android){platform = 10;}
+		else if(Application.platform == RuntimePlatform.Android){platform = (int)sPlatform.android;}
 		else if(Application.platform == RuntimePlatform.IPhonePlayer){platform = 11;}
 		else if(Application.platform == RuntimePlatform.WP8Player){platform = 12;}
 		else if(Application.platform == RuntimePlatform.BB10Player){platform = 13;}
