@@ -19,7 +19,7 @@ public class forwardTextureGUI : MonoBehaviour {
 	void Awake () {
 		// Set in Awake so other scripts can use it from their Start.
 		ftG=this;
-		guiTextureObject=gameObject.GetComponent(typeof(GUITexture)) as GUITexture;
+		guiTextureObject=gameObject.GetComponent<GUITexture>();
 	}
 	
 	void Start () {

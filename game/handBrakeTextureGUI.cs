@@ -13,7 +13,7 @@ public class handBrakeTextureGUI : MonoBehaviour {
 	public float fx;
 	public float fy;
 	void Start () {
-		guiTextureObject=gameObject.GetComponent(typeof(GUITexture)) as GUITexture;
+		guiTextureObject=gameObject.GetComponent<GUITexture>();
 		
 		Rect guiTextureNewDimension=guiTextureObject.guiTexture.pixelInset;
 		guiTextureNewDimension.width = screenSizeAndDPI.ssd.guiW;

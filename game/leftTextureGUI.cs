@@ -18,7 +18,7 @@ public class leftTextureGUI : MonoBehaviour {
 	void Start () {
 		// Static handle set in Start, so it stays null until this Start has run.
 		ltg=this;
-		guiTextureObject=gameObject.GetComponent(typeof(GUITexture)) as GUITexture;
+		guiTextureObject=gameObject.GetComponent<GUITexture>();
 		
 		Rect guiTextureNewDimension=guiTextureObject.guiTexture.pixelInset;
 		guiTextureNewDimension.width = 	screenSizeAndDPI.ssd.guiW;

@@ -33,7 +33,7 @@ public partial class subtitlesManager : MonoBehaviour {
 		screenHeight = Screen.height;
 		// Keeps the longer side, so width checks give the same result in portrait and landscape.
 		if (screenHeight > screenWidth) screenWidth = screenHeight;
-		screenDPI = ((int)(Screen.dpi));
+		screenDPI = (int)Screen.dpi;
 		// Screen.dpi returns 0 when the platform cannot report it; fall back to 100, or 200 on
 		// WP8.
 		if (screenDPI == 0) {

@@ -110,10 +110,8 @@ public partial class textReader : MonoBehaviour {
 	
 	public virtual void fcGetGameSaveInfo() 
 	{
-		string text = null;
 		// The save notice text is always dialogue entry 20.
-		text = dialogues[20].text;
-		StartCoroutine_Auto(subtitlesManager.sm.fcShowGameSaveText(text));
+		StartCoroutine_Auto(subtitlesManager.sm.fcShowGameSaveText(dialogues[20].text));
 	}
 	
 	public virtual void Main() 
