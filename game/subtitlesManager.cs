@@ -1,12 +1,12 @@
 using System;
 using UnityEngine;
 
+/// <summary>
+/// Shows subtitles and save notices, with font size chosen from screen DPI and the longer screen
+/// side.
+/// </summary>
 [Serializable]
-public partial class subtitlesManager : MonoBehaviour {
-	/// <summary>
-	/// Shows subtitles and save notices, with font size chosen from screen DPI and the longer
-	/// screen side.
-	/// </summary>
+public class subtitlesManager : MonoBehaviour {
 	public GUIText textGUI;
 	public GUIText gameSaveInfo;
 	[NonSerialized]

@@ -11,11 +11,11 @@ public class dialogueClass {
 	public float duration;
 }
 
+/// <summary>
+/// Loads the per-language dialogue XML and hands lines to subtitlesManager for display.
+/// </summary>
 [Serializable]
-public partial class textReader : MonoBehaviour {
-	/// <summary>
-	/// Loads the per-language dialogue XML and hands lines to subtitlesManager for display.
-	/// </summary>
+public class textReader : MonoBehaviour {
 	public int languageIndex;
 	public TextAsset XMLFile;
 	public string TextPath;
