@@ -96,8 +96,8 @@ public class loadingScene : MonoBehaviour {
 				loadindCharColorIndex = 0;
 			}
 			
-			for(int qq = 0; qq < textChars.Length; qq++){
-				loadingText += textChars[qq];
+			for(int i = 0; i < textChars.Length; i++){
+				loadingText += textChars[i];
 			}
 			
 			

@@ -76,8 +76,8 @@ public class loadingSceneText : MonoBehaviour {
 			loadindCharColorIndex = 0;
 		}
 		
-		for(int qq = 0; qq < textChars.Length; qq++){
-			loadingText += textChars[qq];
+		for(int i = 0; i < textChars.Length; i++){
+			loadingText += textChars[i];
 		}
 		
 		

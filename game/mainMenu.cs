@@ -484,19 +484,19 @@ public class mainMenu : MonoBehaviour
 	{
 		
 		if(carPartLocked == false && inTwoMotionPoint == false){
-			bool done;
+			bool showPaletteButton;
 			if(currentPage == Page.pruhy){
 				if(pruhySelectedIndex >0)
-					done = true;
+					showPaletteButton = true;
 				else
-					done = false;
+					showPaletteButton = false;
 			}
 			else
 			{
-				done = true;
+				showPaletteButton = true;
 			}
 			
-			if( done == true && canMove)
+			if( showPaletteButton == true && canMove)
 			{
 				if(GUI.Button(new Rect(screenSizeAndDPI.ssd.screenWidth-guiH - buttonBorder, buttonBorder, guiH,guiH), colorsPaleteIcon)){
 					
@@ -2048,22 +2048,22 @@ public class mainMenu : MonoBehaviour
 	
 	void fcSoundOptions()
 	{
-		string m;
+		string muteText;
 			
 		// The bar width scales with volume. At 0.5 it is half of guiW, drawn after the "<" button.
-		float v = Mathf.Lerp(0, guiW, volumeValue);
+		float volumeBarWidth = Mathf.Lerp(0, guiW, volumeValue);
 		
 		if(mute == true)
 		{
-			m = trueLclText;
+			muteText = trueLclText;
 		}
 		else
 		{
-			m = falseLclText;
+			muteText = falseLclText;
 		}
 		
 		GUI.Label(new Rect(buttonBorder, (screenSizeAndDPI.ssd.screenHeight/2) - guiH*2 - buttonBorder, guiW, guiH), muteLclText);
-		if(GUI.Button(new Rect(buttonBorder + guiW, (screenSizeAndDPI.ssd.screenHeight/2) - guiH*2 - buttonBorder, guiH, guiH), m))
+		if(GUI.Button(new Rect(buttonBorder + guiW, (screenSizeAndDPI.ssd.screenHeight/2) - guiH*2 - buttonBorder, guiH, guiH), muteText))
 		{
 			fcPlayMenuCLickSound();
 			
@@ -2105,7 +2105,7 @@ public class mainMenu : MonoBehaviour
 			
 		}
 		
-		GUI.DrawTexture(new Rect(buttonBorder + guiW + guiH , (screenSizeAndDPI.ssd.screenHeight/2) - guiH, v, guiH), barTexture, ScaleMode.StretchToFill, true);
+		GUI.DrawTexture(new Rect(buttonBorder + guiW + guiH , (screenSizeAndDPI.ssd.screenHeight/2) - guiH, volumeBarWidth, guiH), barTexture, ScaleMode.StretchToFill, true);
 		
 		if(GUI.Button(new Rect(buttonBorder + guiW + guiH + guiW , (screenSizeAndDPI.ssd.screenHeight/2) - guiH, guiH, guiH), ">"))
 		{
@@ -2123,19 +2123,19 @@ public class mainMenu : MonoBehaviour
 		}
 		
 		
-		string ml;
+		string musicText;
 		
 		if(music == 1)
 		{
-			ml = trueLclText;
+			musicText = trueLclText;
 		}
 		else
 		{
-			ml = falseLclText;
+			musicText = falseLclText;
 		}
 		
 		GUI.Label(new Rect(buttonBorder, (screenSizeAndDPI.ssd.screenHeight/2) + buttonBorder, guiW, guiH), musicLclText);
-		if(GUI.Button(new Rect(buttonBorder + guiW, (screenSizeAndDPI.ssd.screenHeight/2) + buttonBorder, guiH, guiH), ml))
+		if(GUI.Button(new Rect(buttonBorder + guiW, (screenSizeAndDPI.ssd.screenHeight/2) + buttonBorder, guiH, guiH), musicText))
 		{
 			
 			fcPlayMenuCLickSound();
@@ -2353,43 +2353,43 @@ public class mainMenu : MonoBehaviour
 	{
 
 		//bloom
-		string b;
+		string bloomText;
 		
 		if(bloom == 1)
 		{
-			b = trueLclText;
+			bloomText = trueLclText;
 		}
 		else
 		{
-			b = falseLclText;
+			bloomText = falseLclText;
 		}
 		
 		//camera motion
-		string c;
+		string cameraMotionText;
 		
 		if(cameraMotion == 1)
 		{
-			c = trueLclText;
+			cameraMotionText = trueLclText;
 		}
 		else
 		{
-			c = falseLclText;
+			cameraMotionText = falseLclText;
 		}
 		
 		//fog
-		string f;
+		string fogText;
 		
 		if(fog == 1)
 		{
-			f = trueLclText;
+			fogText = trueLclText;
 		}
 		else
 		{
-			f = falseLclText;
+			fogText = falseLclText;
 		}
 		
 		GUI.Label(new Rect(buttonBorder, screenSizeAndDPI.ssd.screenHeight/2 - guiH*2 - buttonBorder, guiW, guiH), bloomLclText);
-		if(GUI.Button(new Rect(buttonBorder + guiW , screenSizeAndDPI.ssd.screenHeight/2 - guiH*2 - buttonBorder, guiH, guiH), b))
+		if(GUI.Button(new Rect(buttonBorder + guiW , screenSizeAndDPI.ssd.screenHeight/2 - guiH*2 - buttonBorder, guiH, guiH), bloomText))
 		{
 			fcPlayMenuCLickSound();
 			
@@ -2407,7 +2407,7 @@ public class mainMenu : MonoBehaviour
 		}
 		
 		GUI.Label(new Rect(buttonBorder, (screenSizeAndDPI.ssd.screenHeight/2) - guiH, guiW, guiH), cameraMotionLclText);
-		if(GUI.Button(new Rect(buttonBorder + guiW , (screenSizeAndDPI.ssd.screenHeight/2) - guiH, guiH, guiH), c))
+		if(GUI.Button(new Rect(buttonBorder + guiW , (screenSizeAndDPI.ssd.screenHeight/2) - guiH, guiH, guiH), cameraMotionText))
 		{
 			fcPlayMenuCLickSound();
 			
@@ -2426,7 +2426,7 @@ public class mainMenu : MonoBehaviour
 		
 		
 		GUI.Label(new Rect(buttonBorder, screenSizeAndDPI.ssd.screenHeight/2 + buttonBorder, guiW, guiH), fogLclText);
-		if(GUI.Button(new Rect(buttonBorder + guiW , screenSizeAndDPI.ssd.screenHeight/2 + buttonBorder, guiH, guiH), f))
+		if(GUI.Button(new Rect(buttonBorder + guiW , screenSizeAndDPI.ssd.screenHeight/2 + buttonBorder, guiH, guiH), fogText))
 		{
 			fcPlayMenuCLickSound();
 			
