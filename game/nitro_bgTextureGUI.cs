@@ -33,7 +33,7 @@ public class nitro_bgTextureGUI : MonoBehaviour
 	public Camera mainCamera;
 	public float origFOV;
 	public float nitroFOV;
-	public bool GUIdisabled;
+	public bool GUIActivated;
 	public bool startStarted;
 	
 	public float nitroConsumptionSpeed;
@@ -103,14 +103,14 @@ public class nitro_bgTextureGUI : MonoBehaviour
 		// Capacity starts full at the bar width, so a wider bar also holds more nitro.
 		nitroCapacity = insetRect.width;
 		
-		GUIdisabled = false;
+		GUIActivated = false;
 	}
 	
 	void fcDisplayGUI (bool _active)
 	{
 		guiTextureObject.enabled = _active;
 		nitroFG.enabled = _active;
-		GUIdisabled = _active;
+		GUIActivated = _active;
 	}
 	
 	void fcSStartStarted(bool _started)

@@ -20,7 +20,7 @@ public class radioButtonGUI : MonoBehaviour
 	
 	public static radioButtonGUI rbg;
 	
-	public bool GUIdisabled;
+	public bool GUIActivated;
 	
 	public int trackIndex;
 	
@@ -68,9 +68,9 @@ public class radioButtonGUI : MonoBehaviour
 	void fcDisplayGUI (bool _active)
 	{
 		guiTextureObject.enabled = _active;
-		GUIdisabled = _active;
+		GUIActivated = _active;
 		
-		// The texture stays hidden below platform 10, but GUIdisabled is still set, so the Radio
+		// The texture stays hidden below platform 10, but GUIActivated is still set, so the Radio
 		// key keeps working.
 		if (runtimePlatform.fcGetPlatform() < 10)
 		{
@@ -80,8 +80,7 @@ public class radioButtonGUI : MonoBehaviour
 	
 	void Update ()
 	{
-		// GUIdisabled is true when the GUI was shown.
-		if (GUIdisabled)
+		if (GUIActivated)
 		{
 			if (Input.GetButtonDown("Radio"))
 			{

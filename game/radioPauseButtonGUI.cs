@@ -21,7 +21,7 @@ public class radioPauseButtonGUI : MonoBehaviour
 	/// </summary>
 	public static radioPauseButtonGUI rbpg;
 	
-	public bool GUIdisabled;
+	public bool GUIActivated;
 	
 	
 	
@@ -50,13 +50,13 @@ public class radioPauseButtonGUI : MonoBehaviour
 	void fcDisplayGUI (bool _active)
 	{
 		guiTextureObject.enabled = _active;
-		GUIdisabled = _active;
+		GUIActivated = _active;
 	}
 	
 	void Update ()
 	{
 		// Touches are only checked after fcDisplayGUI has been called with true.
-		if (GUIdisabled)
+		if (GUIActivated)
 		{
 			int i = 0;
 			while (i < Input.touchCount)
